@@ -110,8 +110,8 @@ public static class Program
         string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
         int frames = 1;
         float value;
-        Component component = null;
-        MethodInfo method = null;
+        Component component;
+        MethodInfo method;
         if (words.Length == 2 && words[0] == "slider" && float.TryParse(words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out value))
         {
             BestMain.Instance.slider.value = value;
@@ -122,19 +122,11 @@ public static class Program
         else if (words.Length >= 2 && components.TryGetValue(words[0], out component)
             && (method = component.GetType().GetMethods().FirstOrDefault(m => m.Name == words[1] && m.GetParameters().Length == words.Length - 2)) != null)
         {
-            object[] arguments;
             try
             {
-                arguments = method.GetParameters().Select(p => p.ParameterType == typeof(AudioClip)
+                object[] arguments = method.GetParameters().Select(p => p.ParameterType == typeof(AudioClip)
                     ? new AudioClip { name = words[2] }
                     : Convert.ChangeType(words[2], p.ParameterType, CultureInfo.InvariantCulture)).ToArray();
-            }
-            catch (FormatException)
-            {
-                return "cannot read the argument: " + line;
-            }
-            try
-            {
                 method.Invoke(component, BindingFlags.DoNotWrapExceptions, null, arguments, null);
             }
             catch (Exception e)

@@ -87,7 +87,6 @@ namespace UnityEngine
     {
     }
 
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
     public class RequireComponent : Attribute
     {
         public RequireComponent(Type requiredComponent)
@@ -144,8 +143,7 @@ namespace UnityEngine
             {
                 return new Object[0];
             }
-            return Directory.GetFiles(folder).OrderBy(file => file)
-                .Select(file => new AudioClip { name = Path.GetFileNameWithoutExtension(file) }).ToArray();
+            return Directory.GetFiles(folder).Select(file => new AudioClip { name = Path.GetFileNameWithoutExtension(file) }).ToArray();
         }
     }
 
