@@ -12,13 +12,13 @@ public class Weapon : MonoBehaviour
     public GameObject greenEffect;
     public GameObject redEffect;
 
-    BestMain gs;
+    BestMain bestMain;
 
     public UI2DSprite laserSprite;
 
     void Awake()
     {
-        gs = BestMain.Instance;
+        bestMain = BestMain.Instance;
     }
 
 
