@@ -26,8 +26,8 @@ public class BestMain : MonoBehaviour
     {
         Instance = this;
 
-        // -1 keeps the screen from dimming while the game runs.
-        Screen.sleepTimeout = -1;
+        // Keeps the screen from dimming while the game runs.
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
     }
 
     void Start()
